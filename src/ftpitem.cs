@@ -28,10 +28,10 @@ namespace FTPManager_V2
         private string uploadstatus;
 
         #region FTPManager
-        public ftpitem(MainWindow window, int i, string dataLocation, string destination, Boolean isFile, Boolean isFolder, Boolean createFolder, string folderName, Boolean prodUpload)
+        public ftpitem(MainWindow window, int id, string dataLocation, string destination, Boolean isFile, Boolean isFolder, Boolean createFolder, string folderName, Boolean prodUpload)
         {
             mainWindow = window;
-            iID = i;
+            iID = id;
             strDataLocation = dataLocation;
             strDestination = destination;
             IsFile = isFile;
